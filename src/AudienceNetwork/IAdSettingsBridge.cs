@@ -1,0 +1,11 @@
+namespace AudienceNetwork
+{
+    /// <summary>
+    /// Settings the platform bridge must provide: test devices and a URL prefix.
+    /// </summary>
+    internal interface IAdSettingsBridge
+    {
+        void addTestDevice(string deviceID);
+        void setUrlPrefix(string urlPrefix);
+    }
+}
