@@ -8,7 +8,7 @@ using Xunit;
 
 public class ScriptTests
 {
-    static string[] Lines(Action action)
+    internal static string[] Lines(Action action)
     {
         TextWriter console = Console.Out;
         var output = new StringWriter();
