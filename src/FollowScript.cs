@@ -30,6 +30,10 @@ public class FollowScript : MonoBehaviour {
 			agent.SetDestination (PositionToReach.position);
 		}
 	}
+	void playTakeAnimPlay()
+	{
+		gameObject.GetComponent<Animator> ().SetBool ("Take", true);
+	}
 	void Update () {
 		if (FollowMode) {
 			FollowModeMovementFunc ();	

@@ -77,6 +77,7 @@ public class MainMenuController : MonoBehaviour {
         }
         else
         {
+            InvokeRepeating("showTutorial", 0f, 3f);
         }
         Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID",true);
 
@@ -143,11 +144,15 @@ public class MainMenuController : MonoBehaviour {
         if(PlayerPrefs.GetInt(PP.vehicleLockPrefs + SelectedVehicle.ToString()) == 1)
         {
             playButtonGO.SetActive(true);
+            UnlockButtonGO.SetActive(false);
+            priceBGGO.SetActive(false);
+            vehicleLock.SetActive(false);
         }
         else if(PlayerPrefs.GetInt(PP.vehicleLockPrefs + SelectedVehicle.ToString()) == 0)
         {
             UnlockButtonGO.SetActive(true);
             priceBGGO.SetActive(true);
+            playButtonGO.SetActive(false);
         }
    }
 
@@ -237,7 +242,7 @@ public class MainMenuController : MonoBehaviour {
 
 	void cashTextUpdate ()
 	{
-
+		cashText.text = PlayerPrefs.GetInt (PP.CashPrefs).ToString ();
 	}
 
 	//===================Button Click
@@ -284,8 +289,17 @@ public class MainMenuController : MonoBehaviour {
                
                 break;
             case "rewardcash":
-
-
+                rewardCash();
+                break;
+            case "next":
+                vehicleCounter = (vehicleCounter + 1) % vehicleProperties.Length;
+                SelectedVehicle = vehicleCounter;
+                ShowVehicleProperites();
+                break;
+            case "previous":
+                vehicleCounter = (vehicleCounter + vehicleProperties.Length - 1) % vehicleProperties.Length;
+                SelectedVehicle = vehicleCounter;
+                ShowVehicleProperites();
                 break;
             }
 		cashTextUpdate ();

@@ -39,13 +39,13 @@ public class PassangerAI : MonoBehaviour {
         // Within half a unit the agent stops; the give animation starts 4.5 seconds later.
         if (Distance < 0.5)
         {
-            // objectIsMoving is never cleared, so this Invoke is queued again on every frame the
-            // passenger stays close.
+            // objectIsMoving is cleared once the Invoke is queued, so it is queued only once.
             if(objectIsMoving == true)
             {
                 agent.isStopped = true;
                 gameObject.GetComponent<Animator>().SetBool("Idle",true);
                 Invoke("playGiveAnimPlay",4.5f);
+                objectIsMoving = false;
             }
         }
         else

@@ -75,6 +75,38 @@ public class GameTests
     }
 
     [Fact]
+    public void VehiclesAreBoughtWithSavedCash()
+    {
+        StartAtMainMenu();
+        Play("click garage", "click previous");
+        Assert.True(Active("Lock"));
+        Assert.Equal("600", TextOf("price"));
+        Assert.False(Active("play"));
+        Play("click next", "click next", "click Lock");
+        Assert.Equal("Not Enough Cash", TextOf("notEnoughCash"));
+        Assert.True(Active("Lock"));
+        Play("click rewardcash");
+        Assert.Equal("100", TextOf("cash"));
+        Play("click rewardcash", "click rewardcash", "click Lock");
+        Assert.Equal("0", TextOf("cash"));
+        Assert.True(Active("play"));
+        Assert.False(Active("Lock"));
+        Assert.Equal(1, PlayerPrefs.GetInt(PP.vehicleLockPrefs + "1"));
+    }
+
+    [Fact]
+    public void TutorialImagesAppearInTurnAndThenHide()
+    {
+        StartAtMainMenu();
+        Assert.True(Active("tutorial1"));
+        Assert.False(Active("tutorial2"));
+        Play("wait 3");
+        Assert.True(Active("tutorial2"));
+        Play("wait 3");
+        Assert.False(Active("tutorial1") || Active("tutorial2"));
+    }
+
+    [Fact]
     public void SoundOffIsSavedAndMutesTheNextRun()
     {
         string prefs = Path.GetTempFileName();
@@ -180,6 +212,7 @@ public class GameTests
         Assert.True(AnimatorOf("passenger").bools["Give"]);
         Assert.Equal("idle", AnimatorOf("follower").state);
         Assert.Equal("idle", AnimatorOf("escort").state);
+        Assert.True(AnimatorOf("escort").bools["Take"]);
     }
 
     [Fact]
