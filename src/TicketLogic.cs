@@ -220,6 +220,11 @@ public class TicketLogic : MonoBehaviour
         tickets[2].SetActive(false);
         tickets[3].SetActive(false);
         tickets[4].SetActive(false);
+        tickets[5].SetActive(false);
+        tickets[6].SetActive(false);
+        tickets[7].SetActive(false);
+        tickets[8].SetActive(false);
+        tickets[9].SetActive(false);
         purchasePanel.SetActive(true);
         // Looks up an active object named BGMusic and throws if none exists. Music and voices stay
         // disabled, because nothing in this class re-enables them.
@@ -243,7 +248,6 @@ public class TicketLogic : MonoBehaviour
         // Closing the objective starts the voice lines.
         objectivePanel.SetActive(false);
         PlayRandomSounds();
-        CallAudio();
     }
     public void Resume()
     {
