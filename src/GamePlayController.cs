@@ -20,7 +20,7 @@ public class GamePlayController : MonoBehaviour {
 	/// <summary>
 	/// Counts shown objectives; it picks the next dialogue clip.
 	/// </summary>
-	int N = 0;
+	int dialogueIndex = 0;
 
 	/// <summary>
 	/// Set in Awake so other scripts can reach the instance from their own Start.
@@ -160,9 +160,9 @@ public class GamePlayController : MonoBehaviour {
 	}
 
 		public void showObjectivePanel(string showText){
-		// Plays clip N, then advances it, so clips follow the order messages are shown.
-		LevelController.instance.playDialogueAudio (N);
-		N++;
+		// Plays clip dialogueIndex, then advances it, so clips follow the order messages are shown.
+		LevelController.instance.playDialogueAudio (dialogueIndex);
+		dialogueIndex++;
 		objectivePanel.SetActive (true);
 		// The panel's first child must carry a TextTyper.
 		objectivePanel.transform.GetChild (0).GetComponent<TextTyper> ().SetTypeWriterText (showText);
