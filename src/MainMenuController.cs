@@ -63,7 +63,6 @@ public class MainMenuController : MonoBehaviour {
     int tutorialIndex = 0;
 
 
-    bool temVar;
 
     // Use this for initialization
     void Start () {
