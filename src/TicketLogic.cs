@@ -73,14 +73,15 @@ public class TicketLogic : MonoBehaviour
     }
 
     //UI Work
-    public void TicketSelect(int a)
+    public void TicketSelect(int ticketNumber)
     {
-        // The button shows for any value of a, even outside 1 to 10 where no ticket changes.
+        // The button shows for any value of ticketNumber, even outside 1 to 10 where no ticket changes.
         purchaseButton.SetActive(true);
 
-        // a is 1-based: it shows tickets[a-1] and hides the other nine, so a=3 shows tickets[2].
+        // ticketNumber is 1-based: it shows tickets[ticketNumber-1] and hides the other nine, so 3
+        // shows tickets[2].
         // The array needs at least 10 entries.
-        if (a == 1)
+        if (ticketNumber == 1)
         {
             tickets[0].SetActive(true);
             tickets[1].SetActive(false);
@@ -93,7 +94,7 @@ public class TicketLogic : MonoBehaviour
             tickets[8].SetActive(false);
             tickets[9].SetActive(false);
         }
-        else if (a == 2)
+        else if (ticketNumber == 2)
         {
             tickets[0].SetActive(false);
             tickets[1].SetActive(true);
@@ -106,7 +107,7 @@ public class TicketLogic : MonoBehaviour
             tickets[8].SetActive(false);
             tickets[9].SetActive(false);
         }
-        else if (a == 3)
+        else if (ticketNumber == 3)
         {
             tickets[0].SetActive(false);
             tickets[1].SetActive(false);
@@ -120,7 +121,7 @@ public class TicketLogic : MonoBehaviour
             tickets[9].SetActive(false);
 
         }
-        else if (a == 4)
+        else if (ticketNumber == 4)
         {
             tickets[0].SetActive(false);
             tickets[1].SetActive(false);
@@ -133,7 +134,7 @@ public class TicketLogic : MonoBehaviour
             tickets[8].SetActive(false);
             tickets[9].SetActive(false);
         }
-        else if (a == 5)
+        else if (ticketNumber == 5)
         {
             tickets[0].SetActive(false);
             tickets[1].SetActive(false);
@@ -146,7 +147,7 @@ public class TicketLogic : MonoBehaviour
             tickets[8].SetActive(false);
             tickets[9].SetActive(false);
         }
-        else if (a == 6)
+        else if (ticketNumber == 6)
         {
             tickets[0].SetActive(false);
             tickets[1].SetActive(false);
@@ -159,7 +160,7 @@ public class TicketLogic : MonoBehaviour
             tickets[8].SetActive(false);
             tickets[9].SetActive(false);
         }
-        else if (a == 7)
+        else if (ticketNumber == 7)
         {
             tickets[0].SetActive(false);
             tickets[1].SetActive(false);
@@ -172,7 +173,7 @@ public class TicketLogic : MonoBehaviour
             tickets[8].SetActive(false);
             tickets[9].SetActive(false);
         }
-        else if (a == 8)
+        else if (ticketNumber == 8)
         {
             tickets[0].SetActive(false);
             tickets[1].SetActive(false);
@@ -185,7 +186,7 @@ public class TicketLogic : MonoBehaviour
             tickets[8].SetActive(false);
             tickets[9].SetActive(false);
         }
-        else if (a == 9)
+        else if (ticketNumber == 9)
         {
             tickets[0].SetActive(false);
             tickets[1].SetActive(false);
@@ -198,7 +199,7 @@ public class TicketLogic : MonoBehaviour
             tickets[8].SetActive(true);
             tickets[9].SetActive(false);
         }
-        else if (a == 10)
+        else if (ticketNumber == 10)
         {
             tickets[0].SetActive(false);
             tickets[1].SetActive(false);
